@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Weapon controller with no extra behaviour yet.
+/// </summary>
+public class RocketLauncherController : UtilityController
+{
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
