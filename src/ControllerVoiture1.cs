@@ -34,6 +34,8 @@ public class ControllerVoiture1 : MonoBehaviour
         // Input starts off so the car does not react to the walking player's controls.
         GetComponent<UnityEngine.InputSystem.PlayerInput>().enabled = false;
         time = 0;
+        trunk = new Trunk();
+        ui.setTrunk(trunk);
     }
 
     // Update is called once per frame
@@ -42,6 +44,7 @@ public class ControllerVoiture1 : MonoBehaviour
         Persons = GameObject.FindGameObjectsWithTag("Equipe1");
         carx = GetComponent<Transform>().position.x;
         cary = GetComponent<Transform>().position.y;
+        ui.refreshTrunkItems();
 
         if (GetComponent<SpriteRenderer>().sprite == GetComponent<ControllerVoiture1>().cars[7])
         {

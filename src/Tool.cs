@@ -1,9 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Item with no extra state, used for every picked-up part.
+/// One-column item, used for every picked-up part.
 /// </summary>
 public class Tool : Item
 {
-
+    public Tool()
+    {
+        this.length = 1;
+    }
 }

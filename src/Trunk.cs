@@ -92,12 +92,13 @@ public class Trunk
         // Walks right to left so each free cell can add one to the run of its right neighbour.
         for (int c = moveColumn; c >= 0; --c)
         {
-            if (column - c < itemLength && action == TrunkAction.ADD)
+            // Only the cells from column rightwards belong to the item.
+            if (c >= column && action == TrunkAction.ADD)
             {
                 lengthRemaining[row, c] = 0;
                 continue;
             }
-            else if (column - c < itemLength && action == TrunkAction.REMOVE)
+            else if (c >= column && action == TrunkAction.REMOVE)
             {
                 lengthRemaining[row, c] = oldItemInSlotLength;
                 oldItemInSlotLength++;
@@ -116,15 +117,13 @@ public class Trunk
     }
 
     /// <summary>
-    /// Tries each row's leftmost free run and places the item at the end of that run.
+    /// Places the item at the end of the first row whose leftmost free run is long enough for it.
     /// </summary>
     public bool addToFirstSlot(Item item) {
-        // Rank is the array's dimension count, 2, which equals nbRow only while the trunk has two
-        // rows.
-        for (int row = 0; row < lengthRemaining.Rank; row++) {
+        for (int row = 0; row < nbRow; row++) {
             int freeLengthFirstSlot = lengthRemaining[row, 0];
-            if (freeLengthFirstSlot <= 0) continue;
-                return addItem(item, row, freeLengthFirstSlot - 1);
+            if (freeLengthFirstSlot < item.length) continue;
+                return addItem(item, row, freeLengthFirstSlot - item.length);
         }
         return false;
     }

@@ -34,12 +34,17 @@ public abstract class InScene
         Assert.Equal(y, transform.position.y, 3);
     }
 
-    /// <summary>Walks from the start at (4, 4) to half a unit above the car and stops.</summary>
-    protected static void WalkToCar()
+    /// <summary>Walks along x, then along y, a whole number of frames, then stops.</summary>
+    protected static void WalkTo(float x, float y)
     {
-        Send("player", "OnMove", 0, -1);
-        Frames(18);
+        Vector3 from = Player.position;
+        Send("player", "OnMove", System.Math.Sign(x - from.x), 0);
+        Frames((int)System.Math.Round(System.Math.Abs(x - from.x) * 12));
+        Send("player", "OnMove", 0, System.Math.Sign(y - from.y));
+        Frames((int)System.Math.Round(System.Math.Abs(y - from.y) * 12));
         Send("player", "OnMove", 0, 0);
-        Frames(1);
     }
+
+    /// <summary>Walks to half a unit above the car.</summary>
+    protected static void WalkToCar() => WalkTo(4, 2.5f);
 }
