@@ -332,11 +332,11 @@ public class ControllerPerson1 : MonoBehaviour
     public void respawn()
     {
 
-        if (GetComponent<GameObject>().tag == "Equipe1")
+        if (gameObject.tag == "Equipe1")
         {
             for (int i = 0; i < Voitures.Length; i++)
             {
-                if (Voitures[i].GetComponent<GameObject>().tag == "VoitureEquipe1")
+                if (Voitures[i].tag == "VoitureEquipe1")
                 {
                     GetComponent<Transform>().position = Voitures[i].transform.position;
                     GetComponent<ControllerPerson1>().pv = 1;
@@ -345,11 +345,11 @@ public class ControllerPerson1 : MonoBehaviour
 
         }
 
-        if (GetComponent<GameObject>().tag == "Equipe2")
+        if (gameObject.tag == "Equipe2")
         {
             for (int i = 0; i < Voitures.Length; i++)
             {
-                if (Voitures[i].GetComponent<GameObject>().tag == "VoitureEquipe2")
+                if (Voitures[i].tag == "VoitureEquipe2")
                 {
                     GetComponent<Transform>().position = Voitures[i].transform.position;
                     GetComponent<ControllerPerson1>().pv = 1;

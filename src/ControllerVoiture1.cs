@@ -62,9 +62,8 @@ public class ControllerVoiture1 : MonoBehaviour
                 if (vitesse > 0)
                 {
                     time -= Time.deltaTime;
-                    // Slows by 10 units per second when the throttle is released; speed may dip
-                    // slightly below zero for one frame.
-                    vitesse -= (Time.deltaTime) * 10;
+                    // Slows by 10 units per second when the throttle is released, down to rest at 0.
+                    vitesse = Mathf.Max(vitesse - (Time.deltaTime) * 10, 0);
                 }
                 else
                 {

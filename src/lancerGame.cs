@@ -13,7 +13,7 @@ public class lancerGame : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-     // The two team cameras stay disabled until switched on elsewhere.
+     // The two team cameras stay disabled until a team-one player presses Start.
      CameraStart.enabled = true;
      CameraE1.enabled = false;
      CameraE2.enabled = false;
@@ -23,12 +23,15 @@ public class lancerGame : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-
-
-    
-
-
-    
-
+        Joueurs = GameObject.FindGameObjectsWithTag("Equipe1");
+        for (int i = 0; i < Joueurs.Length; i++)
+        {
+            if (Joueurs[i].GetComponent<ControllerPerson1>().onstart)
+            {
+                CameraStart.enabled = false;
+                CameraE1.enabled = true;
+                CameraE2.enabled = true;
+            }
+        }
     }
 }

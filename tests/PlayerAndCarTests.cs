@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -63,6 +64,31 @@ public class PlayerAndCarTests : InScene
         Frames(30);
         Assert.Equal(4, Car.position.x, 3);
         Assert.True(Car.position.y > 2.5f);
+
+        Send("car", "OnAccelerateOff");
+        Frames(120);
+        Vector3 stopped = Car.position;
+        Frames(60);
+        Assert.Equal(stopped, Car.position);
+    }
+
+    [Fact]
+    public void RespawnPutsThePlayerOnTheCar()
+    {
+        WalkTo(8, 5);
+        Send("player", "respawn");
+        Assert.Equal(Car.position, Player.position);
+    }
+
+    [Fact]
+    public void StartSwitchesFromTheStartCameraToTheTeamCameras()
+    {
+        bool[] On() => new[] { "CameraStart", "CameraE1", "CameraE2" }.Select(c => Engine.Find(c).GetComponent<Camera>().enabled).ToArray();
+        Frames(1);
+        Assert.Equal(new[] { true, false, false }, On());
+        Send("player", "OnStart");
+        Frames(1);
+        Assert.Equal(new[] { false, true, true }, On());
     }
 
     [Fact]
