@@ -23,7 +23,7 @@ public class Item
     /// <summary>
     /// Plain subtraction with no lower bound, so health can go negative.
     /// </summary>
-    public void damage(int damage)
+    public virtual void damage(int damage)
     {
         this.health -= damage;
     }

@@ -12,11 +12,10 @@ public class Reinforcement : CarEquipment
     }
 
     /// <summary>
-    /// Hides Item.damage rather than overriding it, so a call through an Item reference uses the
-    /// base subtraction.
+    /// Resistance takes its share off each hit, also through an Item reference.
     /// </summary>
-    public void damage(int damage)
+    public override void damage(int damage)
     {
-        this.health *= (1 - resistance) * damage;
+        this.health -= (1 - resistance) * damage;
     }
 }

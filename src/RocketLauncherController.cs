@@ -5,14 +5,4 @@ using UnityEngine;
 /// </summary>
 public class RocketLauncherController : UtilityController
 {
-    void Start()
-    {
-        
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        
-    }
 }

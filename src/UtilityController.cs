@@ -16,14 +16,15 @@ public class UtilityController : MonoBehaviour
 
     void Start()
     {
-        // Created here, so Update must not run before Start; maxAmmo is not passed on.
+        // Created here, so Update must not run before Start; its reserve is maxAmmo.
         this.utility = new Utility(magazineSize);
+        this.utility.remainingAmmo = maxAmmo;
+        light = GetComponent<Light>();
 
         switch (utility.getRarity())
         {
 
             case Rarity.COMMON:
-                // The light field is never assigned here.
                 light.color = Color.white;
                 break;
 

@@ -1,6 +1,7 @@
+using System.Reflection;
 using Xunit;
 
-public class UtilityTests
+public class ItemTests
 {
     [Fact]
     public void FiresUntilEmptyAndReloadsOnlyWhatTheReserveHolds()
@@ -15,5 +16,13 @@ public class UtilityTests
         Assert.Equal((3, 0), (utility.remainingInMagazine, utility.remainingAmmo));
         Assert.False(utility.reload());
         Assert.Equal(3, utility.remainingInMagazine);
+    }
+
+    [Fact]
+    public void AReinforcementHitThroughAnItemLosesWhatItsResistanceLetsThrough()
+    {
+        Item armour = new Reinforcement { resistance = 0.25f };
+        armour.damage(20);
+        Assert.Equal(85f, typeof(Item).GetField("health", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(armour));
     }
 }
