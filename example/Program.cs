@@ -52,6 +52,7 @@ static void PrintState()
     }
     foreach (Camera view in Engine.objects.Select(o => o.GetComponent<Camera>()).Where(c => c != null))
         Console.WriteLine($"camera {view.gameObject.name} {(view.enabled ? "on" : "off")} {At(view.transform)} z {view.transform.position.z}");
-    if (Scenes.Weapon() != null)
-        Console.WriteLine($"weapon magazine {Scenes.Weapon().remainingInMagazine} reserve {Scenes.Weapon().remainingAmmo} light {weapon.GetComponent<Light>().color}");
+    Utility utility = Scenes.Weapon();
+    if (utility != null)
+        Console.WriteLine($"weapon magazine {utility.remainingInMagazine} reserve {utility.remainingAmmo} light {weapon.GetComponent<Light>().color}");
 }
