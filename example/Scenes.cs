@@ -38,7 +38,9 @@ public static class Scenes
         car.GetComponent<SpriteRenderer>().sprite = voiture.cars[0];
         typeof(ControllerVoiture1).GetField("ui", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(voiture, ui.AddComponent<TrunkUI>());
 
-        new GameObject("trunk", typeof(Collider), typeof(TrunkColliderController)) { tag = "CoffreEquipe1" }.transform.position = new Vector3(4, 1, 0);
+        var trunk = new GameObject("trunk", typeof(Collider), typeof(TrunkColliderController)) { tag = "CoffreEquipe1" };
+        trunk.transform.position = new Vector3(4, 1, 0);
+        Engine.Find("player").GetComponent<ControllerPerson1>().coffreCollider = trunk.transform;
 
         // Six parts to the right fill the trunk; the three to the left build the car.
         string[] parts = { "Roue", "Tank", "Motor", "Roue", "Tank", "Motor", "Motor", "Roue", "Tank" };

@@ -58,7 +58,8 @@ public class ControllerPerson1 : MonoBehaviour
         // whether or not the trunk accepted it.
         for (int i = 0; i < items.Length; i++)
         {
-            if (items[i].GetComponent<ControllerRoue>().pris)
+            // Loaded only within one unit of the trunk, so a part carried to the car can be fitted on it.
+            if (items[i].GetComponent<ControllerRoue>().pris && Mathf.Sqrt(((transform.position.x - coffreCollider.position.x) * (transform.position.x - coffreCollider.position.x)) + ((transform.position.y - coffreCollider.position.y) * (transform.position.y - coffreCollider.position.y))) < 1)
             {
                 Item type;
 
@@ -175,6 +176,8 @@ public class ControllerPerson1 : MonoBehaviour
                         if (Voitures[0].GetComponent<ControllerVoiture1>().trunk.addToFirstSlot(type))
                         {
                             Destroy(items[i]);
+                            // No longer carried, so this frame's Update does not load it again.
+                            items[i].GetComponent<ControllerRoue>().pris = false;
                             objetEnMain = false;
                             return;
                         }

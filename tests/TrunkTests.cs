@@ -34,11 +34,13 @@ public class TrunkTests : InScene
     }
 
     [Fact]
-    public void APickedUpPartGoesIntoTheTrunkAndItsUI()
+    public void APickedUpPartGoesIntoTheTrunkAndItsUIOnceCarriedToIt()
     {
         WalkTo(6, 4);
         Send("player", "OnPickUp");
         Frames(1);
+        Assert.Empty(Voiture.trunk.getTrunkContent());
+        WalkTo(4, 1.5f);
         Assert.Equal((0, 2), Voiture.trunk.getTrunkContent().Values.Select(v => (v.Key, v.Value)).Single());
         Assert.Equal(8, GameObject.FindGameObjectsWithTag("Portable").Length);
         var cell = Engine.Find("itemSlotContainer").transform.Cast<RectTransform>().Single(c => c.gameObject.activeSelf);
@@ -46,37 +48,37 @@ public class TrunkTests : InScene
     }
 
     [Fact]
-    public void TheTrunkTriggerLoadsACarriedPart()
+    public void TheTrunkTriggerLoadsACarriedPartOnce()
     {
         WalkTo(6, 4);
         Send("player", "OnPickUp");
+        WalkTo(4, 2.5f);
+        Send("player", "OnMove", 0, -0.9f);
+        Frames(6);
+        // The colliders meet as the player steps within one unit of the trunk in the next frame.
         Engine.Trigger(Engine.Find("player"), Engine.Find("trunk"));
+        Assert.Single(Voiture.trunk.getTrunkContent());
+        Frames(1);
         Assert.Single(Voiture.trunk.getTrunkContent());
     }
 
     [Fact]
-    public void OnceTheTrunkIsFullMotorRoueAndTankBuildTheCar()
+    public void MotorRoueAndTankDroppedByTheCarBuildIt()
     {
-        foreach (int x in new[] { 6, 8, 10, 12, 14, 16 })
+        // Motor, Roue, Tank
+        foreach ((int x, int sprite) in new[] { (2, 1), (0, 6), (-2, 7) })
         {
             WalkTo(x, 4);
             Send("player", "OnPickUp");
-            Frames(1);
-        }
-        Assert.Equal(6, Voiture.trunk.getTrunkContent().Count);
-
-        foreach ((int x, string name, int sprite) in new[] { (2, "Motor", 1), (0, "Roue", 6), (-2, "Tank", 7) })
-        {
-            WalkTo(x, 4);
-            Send("player", "OnPickUp");
-            Transform part = Engine.Find(name).transform;
-            WalkTo(4, 2);
+            Transform part = GameObject.FindGameObjectsWithTag("Portable").Single(p => p.GetComponent<ControllerRoue>().pris).transform;
+            WalkToCar();
             Assert.True(part.GetComponent<ControllerRoue>().pris);
             Assert.Equal(Player.position, part.position);
             Send("player", "OnPickUp");
             Frames(1);
-            Assert.Null(Engine.Find(name));
+            Assert.DoesNotContain(part.gameObject, Engine.objects);
             Assert.Same(Voiture.cars[sprite], Car.GetComponent<SpriteRenderer>().sprite);
         }
+        Assert.Empty(Voiture.trunk.getTrunkContent());
     }
 }
