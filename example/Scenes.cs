@@ -19,7 +19,7 @@ public static class Scenes
     static void BuildFonctionnel()
     {
         // The player comes first, so a part that it loads in a frame shows in the trunk UI that frame.
-        new GameObject("player", typeof(SpriteRenderer), typeof(PlayerInput), typeof(Collider), typeof(ControllerPerson1)) { tag = "Equipe1" };
+        var player = new GameObject("player", typeof(SpriteRenderer), typeof(PlayerInput), typeof(Collider), typeof(ControllerPerson1)) { tag = "Equipe1" };
 
         var ui = new GameObject("ui");
         var container = new GameObject("itemSlotContainer", typeof(RectTransform));
@@ -40,7 +40,7 @@ public static class Scenes
 
         var trunk = new GameObject("trunk", typeof(Collider), typeof(TrunkColliderController)) { tag = "CoffreEquipe1" };
         trunk.transform.position = new Vector3(4, 1, 0);
-        Engine.Find("player").GetComponent<ControllerPerson1>().coffreCollider = trunk.transform;
+        player.GetComponent<ControllerPerson1>().coffreCollider = trunk.transform;
 
         // Six parts to the right fill the trunk; the three to the left build the car.
         string[] parts = { "Roue", "Tank", "Motor", "Roue", "Tank", "Motor", "Motor", "Roue", "Tank" };
