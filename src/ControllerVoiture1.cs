@@ -54,8 +54,8 @@ public class ControllerVoiture1 : MonoBehaviour
                 time += Time.deltaTime;
                 // Adds log10(time+1) each frame, so the boost grows with how long the throttle is
                 // held: after 9 seconds it adds 1 per frame until the cap of vMax.
-                vitesse += (float)(Mathf.Log10(time + 1));
-                vitesse = Mathf.Min(vitesse, vMax); ;
+                vitesse += Mathf.Log10(time + 1);
+                vitesse = Mathf.Min(vitesse, vMax);
             }
             else
             {
@@ -63,7 +63,7 @@ public class ControllerVoiture1 : MonoBehaviour
                 {
                     time -= Time.deltaTime;
                     // Slows by 10 units per second when the throttle is released, down to rest at 0.
-                    vitesse = Mathf.Max(vitesse - (Time.deltaTime) * 10, 0);
+                    vitesse = Mathf.Max(vitesse - Time.deltaTime * 10, 0);
                 }
                 else
                 {
