@@ -105,8 +105,8 @@ public class ControllerVoiture1 : MonoBehaviour
     {
         var move = new Vector3(I_movement.x, I_movement.y, 0) * Time.deltaTime;
         transform.Translate(move);
-        // Steering turns at 200 degrees per second at full left or right input.
-        transform.Rotate(0, 0, -I_movement.x * 200 * Time.deltaTime);
+        // Steering turns at CoeffRotation degrees per second at full left or right input.
+        transform.Rotate(0, 0, -I_movement.x * CoeffRotation * Time.deltaTime);
     }
 
 
