@@ -78,7 +78,6 @@ public class Trunk
     private void updateTrunk(Item item, int row, int column, TrunkAction action)
     {
         int oldItemInSlotLength = 1;
-        int itemLength = item.length;
         // Rightmost column the item covers: column 1 with length 2 gives 2.
         int moveColumn = column + (item.length > 1 ? item.length - 1 : 0);
 
